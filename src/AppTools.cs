@@ -1,0 +1,10 @@
+namespace FlipTheCoins
+{
+    public class AppTools
+    {
+        public AppTools()
+        {
+
+        }
+    }
+}
