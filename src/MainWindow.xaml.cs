@@ -365,6 +365,7 @@ namespace FlipTheCoins
 
         private void btnSettings_Click(object sender, RoutedEventArgs e)
         {
+            int rollUpToBefore = AppCurrentContext.GetInstance().RollUpTo;
             Change ch = new Change();
             ch.SetDiceCount(diceNumber);
             ch.SelectedColor = diceBackgroundColor;
@@ -403,6 +404,12 @@ namespace FlipTheCoins
                 // are rolled and counted. It also runs the trial counter, so confirming the
                 // settings dialog counts toward the seventh-toss reminder.
                 btnRoll_Click(null, null); // To refresh all dice
+            }
+            else
+            {
+                // The dialog writes each range slider move to the context at once, so a cancel
+                // puts the range from before the dialog back.
+                AppCurrentContext.GetInstance().RollUpTo = rollUpToBefore;
             }
         }
 

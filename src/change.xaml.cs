@@ -355,8 +355,8 @@ namespace FlipTheCoins
 			{
 				this.lblFromToValue.Content = "between 1 and " + (int)this.slider2.Value;
 
-				// Every slider move writes RollUpTo to the shared context at once, so the value
-				// stays there even when the dialog is cancelled.
+				// Every slider move writes RollUpTo to the shared context at once; MainWindow puts
+				// the old value back when the dialog is cancelled.
 				AppCurrentContext.GetInstance().RollUpTo = (int)(this.slider2.Value);
 			}
 		}
