@@ -306,11 +306,11 @@ namespace FlipTheCoins
                     // the sum.
                     if (singleDice.Visibility == System.Windows.Visibility.Visible)
                     {
-                        // The total is built from J as it stands right after Roll returns.
-                        // Whatever Roll does must have settled J by then, or the line will show
-                        // the previous toss.
-                        txtResult.Text += "+" + singleDice.J.ToString();
-                        sum += singleDice.J;
+                        // The total is built from RolledValue as it stands right after Roll returns.
+                        // Whatever Roll does must have settled RolledValue by then, or the line will
+                        // show the previous toss.
+                        txtResult.Text += "+" + singleDice.RolledValue.ToString();
+                        sum += singleDice.RolledValue;
                     }
                     // Trim removes only a leading or trailing '+'. Running it after each coin
                     // strips the '+' that the first counted coin added, so values 1 then 2 give
@@ -353,8 +353,8 @@ namespace FlipTheCoins
                     ucShowDice singleDice = (ucShowDice)anyDice;
                     if (singleDice.Visibility == System.Windows.Visibility.Visible)
                     {
-                        txtResult.Text += "+" + singleDice.J.ToString();
-                        sum += singleDice.J;
+                        txtResult.Text += "+" + singleDice.RolledValue.ToString();
+                        sum += singleDice.RolledValue;
                     }
                     txtResult.Text = txtResult.Text.Trim("+".ToCharArray());
                 }

@@ -13,14 +13,14 @@ namespace FlipTheCoins
         // numbers on .NET Framework.
         private static Random random = new Random();
         private String face;
-        private Int32 j;
+        private Int32 rolledValue;
         private MainWindow myParentWindow;
 
         public ucShowDice()
         {
             InitializeComponent();
             face = "dice1";
-            j = 1;
+            rolledValue = 1;
         }
 
         public MainWindow MyParentWindow
@@ -32,9 +32,9 @@ namespace FlipTheCoins
         /// <summary>
         /// The value of the last roll: 1 shows the face, 2 or higher shows the back.
         /// </summary>
-        public Int32 J
+        public Int32 RolledValue
         {
-            get { return j; }
+            get { return rolledValue; }
         }
 
         /// <summary>
@@ -56,14 +56,14 @@ namespace FlipTheCoins
         }
 
         /// <summary>
-        /// Draws J from 1 to RollUpTo before returning. The first roll shows the picture at once
-        /// and does not touch MyParentWindow; a toss flips the coin when animation is on and the
-        /// picture changes, or on every toss with "Always flip".
+        /// Draws RolledValue from 1 to RollUpTo before returning. The first roll shows the picture
+        /// at once and does not touch MyParentWindow; a toss flips the coin when animation is on
+        /// and the picture changes, or on every toss with "Always flip".
         /// </summary>
         public void Roll(Boolean firstRoll)
         {
             String imageBefore = GetImagePath();
-            j = random.Next(1, AppCurrentContext.GetInstance().RollUpTo + 1);
+            rolledValue = random.Next(1, AppCurrentContext.GetInstance().RollUpTo + 1);
             if (!firstRoll && myParentWindow.WithAnimation() && (myParentWindow.FlipAlways() || !GetImagePath().Equals(imageBefore)))
             {
                 DoubleAnimation fold = new DoubleAnimation(1, 0, TimeSpan.FromMilliseconds(150));
@@ -78,18 +78,18 @@ namespace FlipTheCoins
 
         private void Fold_Completed(object sender, EventArgs e)
         {
-            // The picture for J as it stands now, then the coin opens again.
+            // The picture for RolledValue as it stands now, then the coin opens again.
             ShowImage();
             scaleTransform1.BeginAnimation(ScaleTransform.ScaleXProperty, new DoubleAnimation(0, 1, TimeSpan.FromMilliseconds(150)));
         }
 
         private String GetImagePath()
         {
-            if (j == 1)
+            if (rolledValue == 1)
             {
                 return "Images/" + face + ".png";
             }
-            return "Images/back" + (j - 1) + ".png";
+            return "Images/back" + (rolledValue - 1) + ".png";
         }
 
         private void ShowImage()
