@@ -60,8 +60,7 @@ namespace FlipTheCoins
                         MessageBox.Show(exception.Message + AppDefs.NEWLINE + exception.StackTrace, AppPrimaryDefs.APPLICATION_NAME  + " - " + AppPrimaryDefs.APPLICATION_VERSION);
                     }
                 }
-                String fileName = AppDefs.FILES_APPLICATION_SETTINGS_FILE;
-                String filePath = Path.Combine(workingFolder, fileName);
+                String filePath = Path.Combine(workingFolder, AppDefs.FILES_APPLICATION_SETTINGS_FILE);
                 if (File.Exists(filePath))
                 {
                     AppStringOperations sf = new AppStringOperations();

@@ -92,8 +92,7 @@ namespace FlipTheCoins
 
 		public int DiceCount()
 		{
-			int ret = (int)(this.slider1.Value);
-			return ret;
+			return (int)(this.slider1.Value);
 		}
 
 
@@ -105,8 +104,7 @@ namespace FlipTheCoins
 
 		public Color GetSelectedColor()
 		{
-			Color selectedColor = Colors.White;
-			return selectedColor;
+			return Colors.White;
 		}
 
 		private void btnOk_Click(object sender, RoutedEventArgs e)
@@ -312,8 +310,7 @@ namespace FlipTheCoins
 
 		public int GetRollUpTo()
 		{
-			int ret = (int)(this.slider2.Value);
-			return ret;
+			return (int)(this.slider2.Value);
 		}
 
 
